@@ -1,12 +1,9 @@
 using Android.App;
-using Android.Media;
 using Android.Graphics;
 using Android.Util;
-using Android.Webkit;
 using Android.Widget;
 using Android.OS;
 using Android.Content;
-using C2dmSharp.Client;
 
 namespace Android.ConceptofIslam.App
 {

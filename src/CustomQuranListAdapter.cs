@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Collections.Generic;
 
 using Android.App;
-using Android.Media;
 using Android.Graphics;
 using Android.Util;
-using Android.Webkit;
 using Android.Widget;
 using Android.OS;
 using Android.Content;

@@ -1,8 +1,6 @@
 using Android.App;
-using Android.Media;
 using Android.Graphics;
 using Android.Util;
-using Android.Webkit;
 using Android.Widget;
 using Android.OS;
 using Android.Content;

@@ -270,6 +270,24 @@ namespace Android.ConceptofIslam.App
 			// aapt resource value: 0x7f06002b
 			public const int widget29 = 2131099691;
 			
+			// aapt resource value: 0x7f060036
+			public const int Articleimage = 2131099702;
+			
+			// aapt resource value: 0x7f060037
+			public const int AuthorName = 2131099703;
+			
+			// aapt resource value: 0x7f060038
+			public const int articleheading = 2131099704;
+			
+			// aapt resource value: 0x7f060039
+			public const int descrption = 2131099705;
+			
+			// aapt resource value: 0x7f06003a
+			public const int progressBar1 = 2131099706;
+			
+			// aapt resource value: 0x7f06003b
+			public const int viewalltxt = 2131099707;
+			
 			private Id()
 			{
 			}
@@ -340,6 +358,9 @@ namespace Android.ConceptofIslam.App
 			
 			// aapt resource value: 0x7f030014
 			public const int TabListView = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int ShowDynamicContentLayout = 2130903061;
 			
 			private Layout()
 			{

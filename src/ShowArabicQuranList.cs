@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.Text;

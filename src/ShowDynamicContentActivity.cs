@@ -6,22 +6,14 @@ using System.Net;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Net;
 using Android.Text;
-using Android.Graphics.Drawables;
 using Android.Text.Style;
 using Android.Text.Method;
 using Android.Graphics;
 using Android.Util;
-using Android.Provider;
-using Android.Locations;
 using System.Xml.Linq;
-using Android.Database.Sqlite;
-using Android.Database;
-using Application = Android.App.Application;
 
 namespace Android.ConceptofIslam.App
 {

@@ -8,6 +8,13 @@ namespace Android.ConceptofIslam.App.com.conceptofislam.www {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.17379")]
     public delegate void DeleteDviceSpecificMessagesCompletedEventHandler(object sender, DeleteDviceSpecificMessagesCompletedEventArgs e);
+
+    public partial class DeleteDviceSpecificMessagesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal DeleteDviceSpecificMessagesCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
+    }
 }
 
 #pragma warning restore 1591
