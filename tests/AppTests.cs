@@ -112,7 +112,8 @@ public class AppTests
         Open(typeof(ShowDynamicContentActivity), "articleUrl", article, "videolink", "http://videos/1", "imageurl", WritePng("wide.png", 50, 30));
         Assert.Equal("Title: Jihad", ViewNamed<TextView>("articleheading").Text);
         Assert.Equal("Author: A. Writer", ViewNamed<TextView>("AuthorName").Text);
-        Assert.Equal(("Striving.", ComplexUnitType.Sp, 8f), (ViewNamed<TextView>("descrption").Text, ViewNamed<TextView>("descrption").TextSizeUnit, ViewNamed<TextView>("descrption").TextSize));
+        TextView body = ViewNamed<TextView>("descrption");
+        Assert.Equal(("Striving.", ComplexUnitType.Sp, 8f), (body.Text, body.TextSizeUnit, body.TextSize));
         Assert.Equal("here -> http://videos/1", Linked(ViewNamed<TextView>("viewalltxt")));
         Android.Graphics.Bitmap image = ViewNamed<ImageView>("Articleimage").Bitmap;
         Assert.Equal(new[] { 100, 200 }, new[] { image.Width, image.Height });
