@@ -67,10 +67,15 @@ namespace Android.Content.Res
     /// <summary>The app's Resource class (its R), and its files in the output folder.</summary>
     static class ResourceTable
     {
-        internal static Assembly App;
+        static Type resource;
 
-        static FieldInfo[] Fields(string kind) =>
-            App.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null).GetNestedType(kind).GetFields();
+        /// <summary>Takes the Resource class of the app whose activity is starting.</summary>
+        internal static Assembly App
+        {
+            set => resource = value.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null);
+        }
+
+        static FieldInfo[] Fields(string kind) => resource.GetNestedType(kind).GetFields();
 
         internal static string Name(string kind, int id) =>
             Fields(kind).FirstOrDefault(f => (int)f.GetRawConstantValue() == id)?.Name
