@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
+using System.Threading;
 
 using Android.App;
 using Android.Graphics;
@@ -46,6 +47,20 @@ namespace Android.ConceptofIslam.App
             return position;
         }
 
+        /// <summary>
+        /// Lesson rows and the other rows have their own layouts, so a recycled row is only handed
+        /// back for a row of its own kind.
+        /// </summary>
+        public override int ViewTypeCount
+        {
+            get { return 2; }
+        }
+
+        public override int GetItemViewType(int position)
+        {
+            return items[position].Category == "quranexplanation" ? 1 : 0;
+        }
+
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -70,18 +85,19 @@ namespace Android.ConceptofIslam.App
             TextView txtView2 = view.FindViewById(Resource.Id.textBottom) as TextView;
 
 
+            view.Tag = position;
             // Both links open ShowEnglishTranslation. They differ only in the "callertype" extra,
-            // "english" or "arabic".
-            if (item.Category == "quranexplanation")
+            // "english" or "arabic". They are added once, when the row is inflated: a recycled row
+            // keeps them, and its Tag holds the position of the item that it shows.
+            if (item.Category == "quranexplanation" && convertView == null)
             {
                 TextView txtView3 = view.FindViewById<TextView>(Resource.Id.textEnglishTranslation);
-                // The handler is added each time GetView runs for this view.
                 txtView3.Click += (e, o) =>
                 {
                     Intent result = new Intent();
                     result.SetClass(context, typeof(ShowEnglishTranslation));
                     result.PutExtra("callertype", "english");
-                    callShowQuranActivity(result, item);
+                    callShowQuranActivity(result, items[(int)view.Tag]);
                 };
                 TextView txtView4 = view.FindViewById<TextView>(Resource.Id.textArabicQuran);
                 txtView4.Click += (e, o) =>
@@ -89,15 +105,24 @@ namespace Android.ConceptofIslam.App
                     Intent result = new Intent();
                     result.SetClass(context, typeof(ShowEnglishTranslation));
                     result.PutExtra("callertype", "arabic");
-                    callShowQuranActivity(result, item);
+                    callShowQuranActivity(result, items[(int)view.Tag]);
                 };
             }
 
             // A web thumbnail takes precedence over the bundled drawable. It is fetched at
-            // 100x100, and a failed fetch passes null to the ImageView.
+            // 100x100 off the UI thread and shown on it, a failed fetch as null, unless the row
+            // shows another item by then.
             if (item.ImageUrl != null)
             {
-                imageView.SetImageBitmap(GetWebImage.GetImage(context, item.ImageUrl, 100, 100));
+                ThreadPool.QueueUserWorkItem(state =>
+                {
+                    Android.Graphics.Bitmap bitmap = GetWebImage.GetImage(context, item.ImageUrl, 100, 100);
+                    context.RunOnUiThread(() =>
+                    {
+                        if ((int)view.Tag == position)
+                            imageView.SetImageBitmap(bitmap);
+                    });
+                });
             }
             else
             {

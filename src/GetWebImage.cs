@@ -22,9 +22,9 @@ namespace Android.ConceptofIslam.App
             try
             {
                 Java.Net.URL url = new Java.Net.URL(strurl);
-                Stream inputstream = url.OpenStream();
-
-                Bitmap image = BitmapFactory.DecodeStream(inputstream);
+                Bitmap image;
+                using (Stream inputstream = url.OpenStream())
+                    image = BitmapFactory.DecodeStream(inputstream);
                 int width = image.Width;
                 int height = image.Height;
 
@@ -39,8 +39,12 @@ namespace Android.ConceptofIslam.App
             }
             catch (Exception ex)
             {
-                Toast tst = Toast.MakeText(context, "error:" + ex.Message, ToastLength.Short);
-                tst.Show();
+                // The toast is shown on the UI thread, as callers fetch off it.
+                ((Activity)context).RunOnUiThread(() =>
+                {
+                    Toast tst = Toast.MakeText(context, "error:" + ex.Message, ToastLength.Short);
+                    tst.Show();
+                });
                 return null;
             }
             return bmImg;

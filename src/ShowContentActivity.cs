@@ -39,7 +39,7 @@ namespace Android.ConceptofIslam.App
             {
                 RequestState reqState = new RequestState();
                 reqState.ResponseStream = responseStream;
-                responseStream.BeginRead(reqState.BufferRead, 0, BufferSize,ReadCallBack, reqState);
+                responseStream.BeginRead(reqState.BufferRead, 0, BufferSize, ar => RunOnUiThread(() => ReadCallBack(ar)), reqState);
             }
 
             catch (Exception ex)
@@ -52,7 +52,8 @@ namespace Android.ConceptofIslam.App
 
         /// <summary>
         /// Calls itself through BeginRead until EndRead returns 0, adding each decoded chunk along
-        /// the way. The page is filled only after the whole stream has been read.
+        /// the way. It runs on the UI thread, where the page is filled once the whole stream has
+        /// been read and closed.
         /// </summary>
         void ReadCallBack(IAsyncResult asyncResult)
         {
@@ -67,10 +68,11 @@ namespace Android.ConceptofIslam.App
                 // correctly.
                 int len = myRequestState.StreamDecode.GetChars(myRequestState.BufferRead, 0, read, charBuffer, 0);
                 myRequestState.RequestData.Append(charBuffer, 0, len);
-                responseStream.BeginRead(myRequestState.BufferRead, 0, BufferSize,ReadCallBack, myRequestState);
+                responseStream.BeginRead(myRequestState.BufferRead, 0, BufferSize, ar => RunOnUiThread(() => ReadCallBack(ar)), myRequestState);
             }
             else
             {
+                responseStream.Close();
                 // If the stream was empty, nothing is filled in and the progress bar stays
                 // visible.
                 if (myRequestState.RequestData.Length > 0)

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Net;
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -61,8 +62,12 @@ namespace Android.ConceptofIslam.App
                 string vedioparag = string.Empty;
 
                 ImageView bibleimage = (ImageView)FindViewById(Resource.Id.Articleimage);
-                // The image is fetched while OnCreate runs, before the article download starts.
-                bibleimage.SetImageBitmap(GetWebImage.GetImage(this, imageurl, 100, 200));
+                // The image is fetched off the UI thread, while the article downloads, and shown on it.
+                ThreadPool.QueueUserWorkItem(state =>
+                {
+                    Bitmap image = GetWebImage.GetImage(this, imageurl, 100, 200);
+                    RunOnUiThread(() => bibleimage.SetImageBitmap(image));
+                });
                 // The download is asynchronous, so this returns at once. The text views are filled
                 // later by UpdateUI.
                 AddDynamicContentGroup(articleUrl);
@@ -153,8 +158,8 @@ namespace Android.ConceptofIslam.App
             }
             catch (Exception ex)
             {
-                // Only failures in starting the first read land here. Errors thrown later in
-                // ReadCallBack are not caught by this block.
+                // Only failures in starting the first read land here. ReadCallBack catches its
+                // own.
                 String msg = ex.Message;
                 TextView textView = FindViewById<TextView>(Resource.Id.articleheading);
                 textView.Text = msg;
@@ -170,45 +175,62 @@ namespace Android.ConceptofIslam.App
             // Retrieve the ResponseStream that was set in the RequestState
             // object.
             Stream responseStream = rs.ResponseStream;
-            // Read the ressult bytes from the responce stream.
-            int read = responseStream.EndRead(asyncResult);
-            if (read > 0)
+            try
             {
-
-                // GetChars can return fewer chars than bytes read, because one UTF-8 character
-                // spans up to four bytes. So a buffer of BufferSize chars always holds one chunk's
-                // output.
-                char[] charBuffer = new char[BufferSize];
-                // The Decoder keeps state across calls, so a multi-byte character split between
-                // two 1024-byte reads still decodes correctly.
-                int len =
-                  rs.StreamDecode.GetChars(rs.BufferRead, 0, read, charBuffer, 0);
-                String str = new String(charBuffer, 0, len);
-                rs.RequestData.Append(str);
-                // Continue reading data until 
-                // responseStream.EndRead returns 0.
-                IAsyncResult ar = responseStream.BeginRead(
-                    rs.BufferRead, 0, BufferSize,
-                    new AsyncCallback(ReadCallBack), rs);
-            }
-            else
-            {
-
-                // An empty response never parses and never calls UpdateUI, so the progress bar
-                // stays visible.
-                if (rs.RequestData.Length > 0)
+                // Read the ressult bytes from the responce stream.
+                int read = responseStream.EndRead(asyncResult);
+                if (read > 0)
                 {
-                    string strvideos = rs.RequestData.ToString();
-                    articlecontent = LoadArticleContent(strvideos, 0);
-                    // ReadCallBack runs on a stream callback thread, not the UI thread, so view
-                    // updates must be posted through RunOnUiThread.
-                    this.RunOnUiThread(UpdateUI);
 
+                    // GetChars can return fewer chars than bytes read, because one UTF-8 character
+                    // spans up to four bytes. So a buffer of BufferSize chars always holds one chunk's
+                    // output.
+                    char[] charBuffer = new char[BufferSize];
+                    // The Decoder keeps state across calls, so a multi-byte character split between
+                    // two 1024-byte reads still decodes correctly.
+                    int len =
+                      rs.StreamDecode.GetChars(rs.BufferRead, 0, read, charBuffer, 0);
+                    String str = new String(charBuffer, 0, len);
+                    rs.RequestData.Append(str);
+                    // Continue reading data until 
+                    // responseStream.EndRead returns 0.
+                    IAsyncResult ar = responseStream.BeginRead(
+                        rs.BufferRead, 0, BufferSize,
+                        new AsyncCallback(ReadCallBack), rs);
+                }
+                else
+                {
+                    responseStream.Close();
+
+                    // An empty response never parses and never calls UpdateUI, so the progress bar
+                    // stays visible.
+                    if (rs.RequestData.Length > 0)
+                    {
+                        string strvideos = rs.RequestData.ToString();
+                        articlecontent = LoadArticleContent(strvideos, 0);
+                        // ReadCallBack runs on a stream callback thread, not the UI thread, so view
+                        // updates must be posted through RunOnUiThread.
+                        this.RunOnUiThread(UpdateUI);
+
+
+                    }
 
                 }
-
+            }
+            catch (Exception ex)
+            {
+                // A failed read or a feed that does not parse ends the download.
+                responseStream.Close();
+                RunOnUiThread(() => ShowError(ex));
             }
 
+        }
+
+        /// <summary>Shows why the article could not be had, and stops the progress bar.</summary>
+        private void ShowError(Exception ex)
+        {
+            Toast.MakeText(this, "error:" + ex.Message, ToastLength.Short).Show();
+            progress.Visibility = ViewStates.Gone;
         }
 
         private void UpdateUI()
@@ -269,9 +291,13 @@ namespace Android.ConceptofIslam.App
 
         public void webreq_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
-
-            // e.Result throws if the download failed or was cancelled. Nothing here catches that,
-            // and OnCreate's try block has already returned.
+            ((WebClient)sender).Dispose();
+            // e.Result throws if the download failed; the failure is shown instead.
+            if (e.Error != null)
+            {
+                ShowError(e.Error);
+                return;
+            }
             Stream responseStream = e.Result;
 
             RespCallback(responseStream);

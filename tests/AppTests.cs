@@ -1,7 +1,9 @@
 using System;
 using System.Drawing.Imaging;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.ConceptofIslam.App;
 using Android.Content;
@@ -56,11 +58,12 @@ public class AppTests
     [Fact]
     public void WebImageIsStretchedToTheAskedSizeAndAFailedFetchToasts()
     {
-        ActivityHost.Toasts.Clear();
-        Android.Graphics.Bitmap image = GetWebImage.GetImage(new AboutActivity(), WritePng("tall.png", 200, 400), 100, 100);
+        Activity about = Open(typeof(AboutActivity));
+        Android.Graphics.Bitmap image = Task.Run(() => GetWebImage.GetImage(about, WritePng("tall.png", 200, 400), 100, 100)).Result;
         Assert.Equal(new[] { 100, 100 }, new[] { image.Width, image.Height });
 
-        Assert.Null(GetWebImage.GetImage(new AboutActivity(), Url("missing.png"), 100, 100));
+        Assert.Null(Task.Run(() => GetWebImage.GetImage(about, Url("missing.png"), 100, 100)).Result);
+        ActivityHost.Settle();
         Assert.StartsWith("error:", ActivityHost.Toasts.Single());
     }
 
@@ -120,8 +123,16 @@ public class AppTests
         Assert.Equal(ViewStates.Gone, ViewNamed<ProgressBar>("progressBar1").Visibility);
 
         ActivityHost.Toasts.Clear();
-        ActivityHost.Start(new Intent().SetClass(null, typeof(ShowDynamicContentActivity)).PutExtra("articleUrl", "not a url"));
+        ActivityHost.Start(new Intent().SetClass(null, typeof(ShowDynamicContentActivity)).PutExtra("articleUrl", "not a url").PutExtra("imageurl", Url("wide.png")));
         Assert.Contains(ActivityHost.Toasts, toast => toast.StartsWith("error:"));
+
+        string noAuthor = WriteFile("noauthor.xml", string.Format(Atom, "<entry><title>Jihad</title><line>Striving.</line></entry>"));
+        foreach (string failing in new[] { Url("missing.xml"), noAuthor })
+        {
+            Open(typeof(ShowDynamicContentActivity), "articleUrl", failing, "imageurl", Url("wide.png"));
+            Assert.StartsWith("error:", ActivityHost.Toasts.Single());
+            Assert.Equal(ViewStates.Gone, ViewNamed<ProgressBar>("progressBar1").Visibility);
+        }
     }
 
     [Fact]
@@ -146,11 +157,22 @@ public class AppTests
         Assert.Equal("prayer", ActivityHost.Top.Intent.GetStringExtra("topictitle"));
         ActivityHost.Back();
 
-        ViewNamed<TextView>("textEnglishTranslation", 12).PerformClick();
+        ListView list = ActivityHost.Find<ListView>();
+        View lesson = list.GetChildAt(12);
+        // The row scrolls out of sight and back: the list hands it to the adapter again.
+        Assert.Same(lesson, list.Adapter.GetView(12, lesson, list));
+        lesson.FindViewById<TextView>(Resource.Id.textEnglishTranslation).PerformClick();
         Assert.IsType<ShowEnglishTranslation>(ActivityHost.Top);
         Assert.Equal("english", ActivityHost.Top.Intent.GetStringExtra("callertype"));
         Assert.Equal("http://www.teldero.example/QuranTafseer/xmls/1.xml", ActivityHost.Top.Intent.GetStringExtra("articleurl"));
         ActivityHost.Settle();
+        ActivityHost.Back();
+        Assert.IsType<MainActivity>(ActivityHost.Top);
+
+        View bonus = new CustomQuranListAdapter(ActivityHost.Top, new List<DataItem> { new DataItem { ImageUrl = WritePng("thumb.png", 30, 60) } }).GetView(0, null, list);
+        ActivityHost.Settle();
+        Android.Graphics.Bitmap thumb = bonus.FindViewById<ImageView>(Resource.Id.imageItem).Bitmap;
+        Assert.Equal(new[] { 100, 100 }, new[] { thumb.Width, thumb.Height });
     }
 
     [Fact]

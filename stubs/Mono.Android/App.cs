@@ -68,6 +68,9 @@ namespace Android.App
         public static readonly List<string> Toasts = new List<string>();
         public static readonly List<string> Browsed = new List<string>();
 
+        /// <summary>How many URLs the app is fetching now.</summary>
+        internal static int Fetching;
+
         public static Activity Top => stack.LastOrDefault();
 
         public static Activity Start(Intent intent)
@@ -89,9 +92,18 @@ namespace Android.App
             return stack.Count > 0;
         }
 
+        internal static bool OnUiThread => Thread.CurrentThread == uiThread;
+
+        /// <summary>As on Android, only the UI thread may change the views.</summary>
+        internal static void CheckThread()
+        {
+            if (!OnUiThread)
+                throw new InvalidOperationException("Only the original thread that created a view hierarchy can touch its views.");
+        }
+
         public static void RunOnUiThread(Action action)
         {
-            if (Thread.CurrentThread == uiThread)
+            if (OnUiThread)
                 action();
             else
                 uiWork.Enqueue(action);
@@ -108,8 +120,8 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Runs the UI thread's work until the top screen has no visible progress bar and has not
-        /// changed for half a second, for 15 seconds at the most.
+        /// Runs the UI thread's work until the top screen has no visible progress bar, no URL is
+        /// being fetched and the screen has not changed for half a second, for 15 seconds at the most.
         /// </summary>
         public static void Settle()
         {
@@ -121,13 +133,13 @@ namespace Android.App
             {
                 while (uiWork.TryDequeue(out Action action))
                     action();
-                string now = Describe() + Toasts.Count;
+                string now = Describe() + Toasts.Count + " " + Fetching;
                 if (now != last)
                 {
                     last = now;
                     since = clock.Elapsed;
                 }
-                else if (clock.Elapsed - since >= TimeSpan.FromSeconds(0.5)
+                else if (clock.Elapsed - since >= TimeSpan.FromSeconds(0.5) && Fetching == 0
                          && !Tree(Top.ContentView).Any(v => v is ProgressBar && v.Visibility == ViewStates.Visible))
                     return;
                 Thread.Sleep(50);

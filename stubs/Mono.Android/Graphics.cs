@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Net;
+using System.Threading;
 using Android.Graphics;
 
 namespace Java.Lang
@@ -24,6 +25,7 @@ namespace Java.Lang
         }
 
         public static implicit operator Object(int value) => new Object(value);
+        public static explicit operator int(Object value) => (int)value.value;
 
         public override string ToString() => value?.ToString() ?? base.ToString();
     }
@@ -40,15 +42,28 @@ namespace Java.Net
             uri = new Uri(spec);
         }
 
-        /// <summary>The whole body; the connection goes back at once, as Java's does not hold one per open stream.</summary>
+        /// <summary>
+        /// The whole body; the connection goes back at once, as Java's does not hold one per open stream.
+        /// As Android does, it refuses the UI thread; here every URL counts as the network.
+        /// </summary>
         public Stream OpenStream()
         {
-            using (WebResponse response = WebRequest.Create(uri).GetResponse())
+            if (Android.App.ActivityHost.OnUiThread)
+                throw new InvalidOperationException("NetworkOnMainThreadException");
+            Interlocked.Increment(ref Android.App.ActivityHost.Fetching);
+            try
             {
-                MemoryStream body = new MemoryStream();
-                response.GetResponseStream().CopyTo(body);
-                body.Position = 0;
-                return body;
+                using (WebResponse response = WebRequest.Create(uri).GetResponse())
+                {
+                    MemoryStream body = new MemoryStream();
+                    response.GetResponseStream().CopyTo(body);
+                    body.Position = 0;
+                    return body;
+                }
+            }
+            finally
+            {
+                Interlocked.Decrement(ref Android.App.ActivityHost.Fetching);
             }
         }
     }

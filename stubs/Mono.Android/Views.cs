@@ -22,8 +22,21 @@ namespace Android.Views
 
     public class View
     {
+        ViewStates visibility;
+
         public int Id { get; set; }
-        public ViewStates Visibility { get; set; }
+        public Java.Lang.Object Tag { get; set; }
+
+        public ViewStates Visibility
+        {
+            get => visibility;
+            set
+            {
+                Android.App.ActivityHost.CheckThread();
+                visibility = value;
+            }
+        }
+
         public event EventHandler Click;
 
         public virtual bool PerformClick()
@@ -123,7 +136,18 @@ namespace Android.Widget
             set => TextFormatted = new SpannableString(value ?? "");
         }
 
-        public SpannableString TextFormatted { get; set; } = new SpannableString("");
+        SpannableString textFormatted = new SpannableString("");
+
+        public SpannableString TextFormatted
+        {
+            get => textFormatted;
+            set
+            {
+                Android.App.ActivityHost.CheckThread();
+                textFormatted = value;
+            }
+        }
+
         public LinkMovementMethod MovementMethod { get; set; }
         public float TextSize { get; private set; } = 14;
         public ComplexUnitType TextSizeUnit { get; private set; } = ComplexUnitType.Sp;
@@ -157,12 +181,14 @@ namespace Android.Widget
 
         public void SetImageBitmap(Bitmap bm)
         {
+            Android.App.ActivityHost.CheckThread();
             Bitmap = bm;
             Drawable = null;
         }
 
         public void SetImageResource(int resId)
         {
+            Android.App.ActivityHost.CheckThread();
             Drawable = resId == 0 ? null : ResourceTable.Name("Drawable", resId);
             Bitmap = Drawable == null ? null : BitmapFactory.DecodeFile(ResourceTable.File("Resources", "drawable", Drawable + ".png"));
         }
@@ -174,6 +200,8 @@ namespace Android.Widget
         public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
+        public virtual int ViewTypeCount => 1;
+        public virtual int GetItemViewType(int position) => 0;
     }
 
     public class ArrayAdapter<T> : BaseAdapter
