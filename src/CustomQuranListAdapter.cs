@@ -70,13 +70,13 @@ namespace Android.ConceptofIslam.App
             // translation and Quran-page links. All other categories use the playlist layout.
             if (item.Category == "quranexplanation")
             {
-                view = (convertView ??
-                                   context.LayoutInflater.Inflate(Resource.Layout.QuranLessonsList, parent, false)) as LinearLayout;
+                view = convertView ??
+                                   context.LayoutInflater.Inflate(Resource.Layout.QuranLessonsList, parent, false);
             }
             else
             {
-                view = (convertView ??
-                                   context.LayoutInflater.Inflate(Resource.Layout.PlaylistsList, parent, false)) as LinearLayout;
+                view = convertView ??
+                                   context.LayoutInflater.Inflate(Resource.Layout.PlaylistsList, parent, false);
 
             }
 
@@ -92,7 +92,7 @@ namespace Android.ConceptofIslam.App
             if (item.Category == "quranexplanation" && convertView == null)
             {
                 TextView txtView3 = view.FindViewById<TextView>(Resource.Id.textEnglishTranslation);
-                txtView3.Click += (e, o) =>
+                txtView3.Click += (sender, e) =>
                 {
                     Intent result = new Intent();
                     result.SetClass(context, typeof(ShowEnglishTranslation));
@@ -100,7 +100,7 @@ namespace Android.ConceptofIslam.App
                     callShowQuranActivity(result, items[(int)view.Tag]);
                 };
                 TextView txtView4 = view.FindViewById<TextView>(Resource.Id.textArabicQuran);
-                txtView4.Click += (e, o) =>
+                txtView4.Click += (sender, e) =>
                 {
                     Intent result = new Intent();
                     result.SetClass(context, typeof(ShowEnglishTranslation));
