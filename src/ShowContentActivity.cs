@@ -84,8 +84,8 @@ namespace Android.ConceptofIslam.App
                     articlecontent = LoadArticleContent(strContent, 0);
 
 
-                    TextView htmlErrorText = FindViewById<TextView>(Resource.Id.topicLabel);
-                    htmlErrorText.Text = "Title: " + articlecontent.Title;
+                    TextView htmlTitle = FindViewById<TextView>(Resource.Id.topicLabel);
+                    htmlTitle.Text = "Title: " + articlecontent.Title;
                           
                     // A non-empty second URL selects the three-link layout. Otherwise only
                     // TopicUrl gets a link.
@@ -220,22 +220,22 @@ namespace Android.ConceptofIslam.App
 
 
         /// <summary>
-        /// Sourcetype 0 drops the first character of the text before parsing and keeps whitespace.
-        /// Sourcetype 1 parses the text unchanged. Any other value leaves xdoc null.
+        /// sourceType 0 drops the first character of the text before parsing and keeps whitespace.
+        /// sourceType 1 parses the text unchanged. Any other value leaves xdoc null.
         /// </summary>
-        public static ArticleContent LoadArticleContent(string ContentPath,int Sourcetype)
+        public static ArticleContent LoadArticleContent(string xmlText,int sourceType)
         {
             ArticleContent ad = new ArticleContent();
             XDocument xdoc = null;
 
-            if (Sourcetype == 0)
+            if (sourceType == 0)
             {
-                ContentPath = ContentPath.Substring(1, ContentPath.Length - 1);
-                xdoc = XDocument.Parse(ContentPath, LoadOptions.PreserveWhitespace);
+                xmlText = xmlText.Substring(1, xmlText.Length - 1);
+                xdoc = XDocument.Parse(xmlText, LoadOptions.PreserveWhitespace);
             }
-            else if (Sourcetype == 1)
+            else if (sourceType == 1)
             {
-                xdoc = XDocument.Parse(ContentPath);
+                xdoc = XDocument.Parse(xmlText);
             }
             XNamespace atom = "http://www.w3.org/2005/Atom";
 

@@ -59,14 +59,13 @@ namespace Android.ConceptofIslam.App
                 string imageurl = Intent.GetStringExtra("imageurl");
 
                 articlecontent.VideoURL1 = videolink;
-                string vedioparag = string.Empty;
 
-                ImageView bibleimage = (ImageView)FindViewById(Resource.Id.Articleimage);
+                ImageView articleImage = (ImageView)FindViewById(Resource.Id.Articleimage);
                 // The image is fetched off the UI thread, while the article downloads, and shown on it.
                 ThreadPool.QueueUserWorkItem(state =>
                 {
                     Bitmap image = GetWebImage.GetImage(this, imageurl, 100, 200);
-                    RunOnUiThread(() => bibleimage.SetImageBitmap(image));
+                    RunOnUiThread(() => articleImage.SetImageBitmap(image));
                 });
                 // The download is asynchronous, so this returns at once. The text views are filled
                 // later by UpdateUI.
@@ -81,22 +80,19 @@ namespace Android.ConceptofIslam.App
 
         }
 
-        public ArticleContent LoadArticleContent(string ContentPath, int Sourcetype)
+        public ArticleContent LoadArticleContent(string xmlText, int sourceType)
         {
             XDocument xdoc = null;
-            if (Sourcetype == 0)
+            if (sourceType == 0)
             {
-                 // Both branches parse ContentPath as XML text, not as a path. If Sourcetype is
-                 // not 0 or 1, xdoc stays null and xdoc.Root throws.
-                 xdoc = XDocument.Parse(ContentPath, LoadOptions.SetBaseUri);
+                 // If sourceType is not 0 or 1, xdoc stays null and xdoc.Root throws.
+                 xdoc = XDocument.Parse(xmlText, LoadOptions.SetBaseUri);
             }
-            else if (Sourcetype == 1)
+            else if (sourceType == 1)
             {
-                xdoc = XDocument.Parse(ContentPath);
+                xdoc = XDocument.Parse(xmlText);
             }
             
-            XNamespace media = "http://search.yahoo.com/mrss/";
-            XNamespace yt = "http://gdata.youtube.com/schemas/2007";
             XNamespace atom = "http://www.w3.org/2005/Atom";
 
             // Each entry must have title, author and line elements, or Element returns null and
@@ -152,7 +148,7 @@ namespace Android.ConceptofIslam.App
                 rs.ResponseStream = responseStream;
 
                 // Begin reading the reponse stream.
-                IAsyncResult r = responseStream.
+                responseStream.
                                     BeginRead(rs.BufferRead, 0, BufferSize,
                                     new AsyncCallback(ReadCallBack), rs);
             }
@@ -194,7 +190,7 @@ namespace Android.ConceptofIslam.App
                     rs.RequestData.Append(str);
                     // Continue reading data until 
                     // responseStream.EndRead returns 0.
-                    IAsyncResult ar = responseStream.BeginRead(
+                    responseStream.BeginRead(
                         rs.BufferRead, 0, BufferSize,
                         new AsyncCallback(ReadCallBack), rs);
                 }
@@ -206,8 +202,8 @@ namespace Android.ConceptofIslam.App
                     // stays visible.
                     if (rs.RequestData.Length > 0)
                     {
-                        string strvideos = rs.RequestData.ToString();
-                        articlecontent = LoadArticleContent(strvideos, 0);
+                        string strContent = rs.RequestData.ToString();
+                        articlecontent = LoadArticleContent(strContent, 0);
                         // ReadCallBack runs on a stream callback thread, not the UI thread, so view
                         // updates must be posted through RunOnUiThread.
                         this.RunOnUiThread(UpdateUI);
@@ -245,35 +241,35 @@ namespace Android.ConceptofIslam.App
             str.SetSpan(new StyleSpan(Android.Graphics.TypefaceStyle.Bold), 6, 6 + 4, SpanTypes.ExclusiveExclusive);
             str.SetSpan(new URLSpan(articlecontent.VideoURL1), 6, 6 + 4, SpanTypes.ExclusiveExclusive);
 
-            TextView descrption1 = (TextView)FindViewById(Resource.Id.viewalltxt);
-            descrption1.TextFormatted =  str;
-            descrption1.MovementMethod = LinkMovementMethod.Instance;
+            TextView videoLink = (TextView)FindViewById(Resource.Id.viewalltxt);
+            videoLink.TextFormatted =  str;
+            videoLink.MovementMethod = LinkMovementMethod.Instance;
 
             TextView AuthorName = FindViewById<TextView>(Resource.Id.AuthorName);
             AuthorName.Text = "Author: " + articlecontent.Author;
 
-            TextView descrption = FindViewById<TextView>(Resource.Id.descrption);
+            TextView description = FindViewById<TextView>(Resource.Id.descrption);
 
             // Any FONT_SIZE value other than these three keeps the TextView's default size.
             switch (MainActivity.FONT_SIZE)
             {
                 case "Small":
                     {
-                        descrption.SetTextSize(ComplexUnitType.Sp, 8);
+                        description.SetTextSize(ComplexUnitType.Sp, 8);
                         break;
                     }
                 case "Medium":
                     {
-                        descrption.SetTextSize(ComplexUnitType.Sp, 10);
+                        description.SetTextSize(ComplexUnitType.Sp, 10);
                         break;
                     }
                 case "Large":
                     {
-                        descrption.SetTextSize(ComplexUnitType.Sp, 13);
+                        description.SetTextSize(ComplexUnitType.Sp, 13);
                         break;
                     }
             }
-            descrption.Text = articlecontent.Line;
+            description.Text = articlecontent.Line;
             progress.Visibility = ViewStates.Gone;
         }
 
