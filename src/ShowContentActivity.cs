@@ -195,7 +195,7 @@ namespace Android.ConceptofIslam.App
             public string VideoURL1 { get; set; }
             public string VideoURL2 { get; set; }
             public string VideoURL3 { get; set; }
-            public int ImagePath { get; set; }
+            public int ImageId { get; set; }
         }
 	
 
@@ -279,43 +279,43 @@ namespace Android.ConceptofIslam.App
                 {
                     case "islambasics":
                         filename = "IslamBasics.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Jennifer100_200;
+                        articlecontent.ImageId = Resource.Drawable.Jennifer100_200;
                         break;
                     case "articlesoffaith":
                         filename = "ArticlesOfFailths.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Allah100_200;
+                        articlecontent.ImageId = Resource.Drawable.Allah100_200;
                         break;
                     case "prayer":
                         filename = "Prayer.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Prayer100_200;
+                        articlecontent.ImageId = Resource.Drawable.Prayer100_200;
                         break;
                     case "zakat":
                         filename = "Zakat.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Zakat100_200;
+                        articlecontent.ImageId = Resource.Drawable.Zakat100_200;
                         break;
                     case "fasting":
                         filename = "Fasting.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Fasting100_200;
+                        articlecontent.ImageId = Resource.Drawable.Fasting100_200;
                         break;
                     case "hajj":
                         filename = "Hajj.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Haram100_200;
+                        articlecontent.ImageId = Resource.Drawable.Haram100_200;
                         break;
                     case "quran":
                         filename = "MiracleOfIslam.xml";
-                        articlecontent.ImagePath = Resource.Drawable.quran_cover100_200;
+                        articlecontent.ImageId = Resource.Drawable.quran_cover100_200;
                         break;
                     case "democracy":
                         filename = "Democracy.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Democracy100_200;
+                        articlecontent.ImageId = Resource.Drawable.Democracy100_200;
                         break;
                     case "mohammad":
                         filename = "ProphetMohammad.xml";
-                        articlecontent.ImagePath = Resource.Drawable.Mohammad_100_200;
+                        articlecontent.ImageId = Resource.Drawable.Mohammad_100_200;
                         break;
                 }
-                // If the topic is unknown, ImagePath is still 0.
-                imageview.SetImageResource(articlecontent.ImagePath);
+                // If the topic is unknown, ImageId is still 0.
+                imageview.SetImageResource(articlecontent.ImageId);
                 Stream stream = Assets.Open(filename);
                 RespCallback(stream);
 

@@ -30,7 +30,7 @@ namespace Android.ConceptofIslam.App
             public string VideoURL1 { get; set; }
             public string VideoURL2 { get; set; }
             public string VideoURL3 { get; set; }
-            public int ImagePath { get; set; }
+            public int ImageId { get; set; }
         }
 
         /// <summary>
